@@ -4,9 +4,8 @@ public class MainMenuButtons : MonoBehaviour {
 	private int totLevels;
 	
 	/// <summary>
-	/// Point totals needed before buttons 18, 19 and 20 open. Start locks a button when the total
-	/// is below its value, while OnMouseDown opens it only when the total is strictly above. At
-	/// exactly 5000 the button 18 shows no lock but does not open.
+	/// Point totals needed before buttons 18, 19 and 20 open. Start locks a button while the total
+	/// is below its value, and OnMouseDown opens it once the total reaches it.
 	/// </summary>
 	private int NeedForLevel_18 = 5000;
 	private int NeedForLevel_19 = 9000;
@@ -206,17 +205,17 @@ public class MainMenuButtons : MonoBehaviour {
 		}
 		// Uses the non-short-circuit &, so both sides are evaluated; the result is the same as &&
 		// here because both are plain bools.
-		if ((gameObject.name == "but18") & (totLevels > NeedForLevel_18)) {
+		if ((gameObject.name == "but18") & (totLevels >= NeedForLevel_18)) {
 			Application.LoadLevel(18); 
 			AdMobPlugin.HideBannerView(); 
 			GameController.ShowAds=false; 
 		}
-		if ((gameObject.name == "but19") & (totLevels > NeedForLevel_19)) {
+		if ((gameObject.name == "but19") & (totLevels >= NeedForLevel_19)) {
 			Application.LoadLevel(19);
 			AdMobPlugin.HideBannerView(); 
 			GameController.ShowAds=false; 
 		}
-		if ((gameObject.name == "but20") & (totLevels > NeedForLevel_20)) { 
+		if ((gameObject.name == "but20") & (totLevels >= NeedForLevel_20)) { 
 			Application.LoadLevel(20); 
 			AdMobPlugin.HideBannerView(); 
 			GameController.ShowAds=false; 
