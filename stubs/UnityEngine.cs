@@ -133,11 +133,10 @@ namespace UnityEngine
 	{
 		public Color color = Color.white;
 		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
-		readonly Dictionary<string, Vector2> scales = new Dictionary<string, Vector2>();
 
 		public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }
 		public Vector2 GetTextureOffset(string propertyName) { Vector2 v; offsets.TryGetValue(propertyName, out v); return v; }
-		public void SetTextureScale(string propertyName, Vector2 scale) { scales[propertyName] = scale; }
+		public void SetTextureScale(string propertyName, Vector2 scale) { }
 	}
 
 	public class GUIText : Behaviour
