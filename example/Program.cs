@@ -139,7 +139,7 @@ public static class Program
 		return o;
 	}
 
-	public static string Status()
+	static string Status()
 	{
 		GameObject ball = GameObject.Find("Player");
 		return string.Format(CultureInfo.InvariantCulture, "scene {0} {1} | campos {2} | score {3} | paused {4} | complete {5} | ball {6}{7}",

@@ -18,7 +18,6 @@ namespace UnityEngine
 
 		internal class Routine
 		{
-			public MonoBehaviour owner;
 			public IEnumerator steps;
 			public float resumeAt;
 		}

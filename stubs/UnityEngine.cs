@@ -91,7 +91,7 @@ namespace UnityEngine
 
 		public void StartCoroutine(IEnumerator routine)
 		{
-			Host.Resume(new Host.Routine { owner = this, steps = routine });
+			Host.Resume(new Host.Routine { steps = routine });
 		}
 	}
 
@@ -189,7 +189,6 @@ namespace UnityEngine
 		public static readonly Vector2 zero = new Vector2(0, 0);
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-		public override string ToString() { return string.Format("({0:F2}, {1:F2})", x, y); }
 	}
 
 	public struct Vector3
