@@ -118,7 +118,10 @@ public class PlayerController : MonoBehaviour
 			if (TP.position.y <  - .5f) GameObject.Find("arrowXp").renderer.enabled = true;
 			else GameObject.Find("arrowXp").renderer.enabled = false;
         }
-        // Uses Find every physics step. If jReset is missing, b is null and the HitTest call
+    }
+    void Update()
+    {
+        // Uses Find every frame. If jReset is missing, b is null and the HitTest call
         // throws.
         GameObject b = GameObject.Find("jReset") as GameObject; 
 		// Releasing the left button (or touch) over the jReset texture sets the global pause flag;
