@@ -121,12 +121,12 @@ public class PlayerController : MonoBehaviour
     }
     void Update()
     {
-        // Uses Find every frame. If jReset is missing, b is null and the HitTest call
+        // Uses Find every frame. If jReset is missing, resetbut is null and the HitTest call
         // throws.
-        GameObject b = GameObject.Find("jReset") as GameObject; 
+        GameObject resetbut = GameObject.Find("jReset"); 
 		// Releasing the left button (or touch) over the jReset texture sets the global pause flag;
 		// nothing here clears it.
-		if (Input.GetMouseButtonUp(0) && b.guiTexture.HitTest(Input.mousePosition))
+		if (Input.GetMouseButtonUp(0) && resetbut.guiTexture.HitTest(Input.mousePosition))
 			{ 
 				GamePause.GamePaused=true;
 			} 
