@@ -8,8 +8,8 @@ public class PlayerController : MonoBehaviour
     private int accelerationKeyboard = 55;
     private int acceleration = 70;
     /// <summary>
-    /// The joystick is ignored until an axis exceeds 0.5 in magnitude, which matches the 0.5
-    /// thresholds used for the arrows.
+    /// The joystick is ignored until an axis exceeds 0.5 in magnitude; the arrows use the same
+    /// threshold.
     /// </summary>
     private float minShift = .5f;
     public static Vector3 direction;
@@ -32,7 +32,7 @@ public class PlayerController : MonoBehaviour
        
         // When the stick is inside the dead zone on both axes, all four arrows are hidden
         // regardless of camera side.
-        if ((Mathf.Abs(TP.position.y) < .5f) & (Mathf.Abs(TP.position.x) < .5f))    { 
+        if ((Mathf.Abs(TP.position.y) < minShift) & (Mathf.Abs(TP.position.x) < minShift))    { 
 			GameObject.Find("arrowXn").renderer.enabled = false;
 			GameObject.Find("arrowXp").renderer.enabled = false;
 			GameObject.Find("arrowYn").renderer.enabled = false;
@@ -52,13 +52,13 @@ public class PlayerController : MonoBehaviour
 			  
 			}
 			
-			if (TP.position.x < - .5f) GameObject.Find("arrowXn").renderer.enabled = true;
+			if (TP.position.x < -minShift) GameObject.Find("arrowXn").renderer.enabled = true;
 			else GameObject.Find("arrowXn").renderer.enabled = false;
-			if (TP.position.x > .5f) GameObject.Find("arrowXp").renderer.enabled = true;
+			if (TP.position.x > minShift) GameObject.Find("arrowXp").renderer.enabled = true;
 			else GameObject.Find("arrowXp").renderer.enabled = false;
-			if (TP.position.y > .5f)  GameObject.Find("arrowYp").renderer.enabled = true;
+			if (TP.position.y > minShift)  GameObject.Find("arrowYp").renderer.enabled = true;
 			else GameObject.Find("arrowYp").renderer.enabled = false;
-			if (TP.position.y <  - .5f) GameObject.Find("arrowYn").renderer.enabled = true;
+			if (TP.position.y <  -minShift) GameObject.Find("arrowYn").renderer.enabled = true;
 			else GameObject.Find("arrowYn").renderer.enabled = false;
         }
         if (CameraController.campos == 1)
@@ -72,13 +72,13 @@ public class PlayerController : MonoBehaviour
 			}
 			// Arrows are world-axis markers, so the one shown for a stick direction changes with
 			// campos. At campos 1, stick left lights arrowYp.
-			if (TP.position.x < - .5f) GameObject.Find("arrowYp").renderer.enabled = true;
+			if (TP.position.x < -minShift) GameObject.Find("arrowYp").renderer.enabled = true;
 			else GameObject.Find("arrowYp").renderer.enabled = false;
-			if (TP.position.x > .5f) GameObject.Find("arrowYn").renderer.enabled = true;
+			if (TP.position.x > minShift) GameObject.Find("arrowYn").renderer.enabled = true;
 			else GameObject.Find("arrowYn").renderer.enabled = false;
-			if (TP.position.y > .5f)  GameObject.Find("arrowXp").renderer.enabled = true;
+			if (TP.position.y > minShift)  GameObject.Find("arrowXp").renderer.enabled = true;
 			else GameObject.Find("arrowXp").renderer.enabled = false;
-			if (TP.position.y <  - .5f) GameObject.Find("arrowXn").renderer.enabled = true;
+			if (TP.position.y <  -minShift) GameObject.Find("arrowXn").renderer.enabled = true;
 			else GameObject.Find("arrowXn").renderer.enabled = false;
         }
         if (CameraController.campos == 2)
@@ -90,13 +90,13 @@ public class PlayerController : MonoBehaviour
             if (Mathf.Abs(TP.position.y) > minShift) {
                 player.rigidbody.AddForce(0, 0, -TP.position.y * acceleration);
 			}
-			if (TP.position.x < - .5f) GameObject.Find("arrowXp").renderer.enabled = true;
+			if (TP.position.x < -minShift) GameObject.Find("arrowXp").renderer.enabled = true;
 			else GameObject.Find("arrowXp").renderer.enabled = false;
-			if (TP.position.x > .5f) GameObject.Find("arrowXn").renderer.enabled = true;
+			if (TP.position.x > minShift) GameObject.Find("arrowXn").renderer.enabled = true;
 			else GameObject.Find("arrowXn").renderer.enabled = false;
-			if (TP.position.y > .5f)  GameObject.Find("arrowYn").renderer.enabled = true;
+			if (TP.position.y > minShift)  GameObject.Find("arrowYn").renderer.enabled = true;
 			else GameObject.Find("arrowYn").renderer.enabled = false;
-			if (TP.position.y <  - .5f) GameObject.Find("arrowYp").renderer.enabled = true;
+			if (TP.position.y <  -minShift) GameObject.Find("arrowYp").renderer.enabled = true;
 			else GameObject.Find("arrowYp").renderer.enabled = false;
         }
 
@@ -109,13 +109,13 @@ public class PlayerController : MonoBehaviour
             if (Mathf.Abs(TP.position.y) > minShift) {
                 player.rigidbody.AddForce(-TP.position.y * acceleration, 0, 0);
 		    }
-			if (TP.position.x < - .5f) GameObject.Find("arrowYn").renderer.enabled = true;
+			if (TP.position.x < -minShift) GameObject.Find("arrowYn").renderer.enabled = true;
 			else GameObject.Find("arrowYn").renderer.enabled = false;
-			if (TP.position.x > .5f) GameObject.Find("arrowYp").renderer.enabled = true;
+			if (TP.position.x > minShift) GameObject.Find("arrowYp").renderer.enabled = true;
 			else GameObject.Find("arrowYp").renderer.enabled = false;
-			if (TP.position.y > .5f)  GameObject.Find("arrowXn").renderer.enabled = true;
+			if (TP.position.y > minShift)  GameObject.Find("arrowXn").renderer.enabled = true;
 			else GameObject.Find("arrowXn").renderer.enabled = false;
-			if (TP.position.y <  - .5f) GameObject.Find("arrowXp").renderer.enabled = true;
+			if (TP.position.y <  -minShift) GameObject.Find("arrowXp").renderer.enabled = true;
 			else GameObject.Find("arrowXp").renderer.enabled = false;
         }
     }
