@@ -3,7 +3,7 @@ using System.Collections;
 
 public class CameraController : MonoBehaviour 
 {
-	int temp;
+	int buttonLock;
 	/// <summary>
 	/// Values are 0 bottom, 1 left, 2 front, 3 right and 4 end of level. It is static so GamePause
 	/// can reset it, and the buttons here only ever cycle 0-3.
@@ -17,11 +17,11 @@ public class CameraController : MonoBehaviour
 	}
 	IEnumerator WaitAndReset() 
 	{
-		// While temp is 1, Update skips button polling, so one press moves one step.
+		// While buttonLock is 1, Update skips button polling, so one press moves one step.
 		// WaitForSeconds uses scaled time, so the lock stays on while timeScale is 0.
-		temp = 1;//Makes it a boolean. For the GUI buttons to work						
+		buttonLock = 1;//Makes it a boolean. For the GUI buttons to work						
 		yield return new WaitForSeconds(.3f); //Wait for .3 seconds
-		temp = 0;//Makes it a boolean
+		buttonLock = 0;//Makes it a boolean
 	}
 	void touchCam()
 	{
@@ -98,7 +98,7 @@ public class CameraController : MonoBehaviour
 	
 	void Update()
 	{
-		if(temp==0)
+		if(buttonLock==0)
 		{
 			touchCam();//if not touched
 			mouseCam();//if not clicked
