@@ -15,10 +15,9 @@ public class GameController : MonoBehaviour
 	void Start () 
 	{
 		startGameTime = Time.time;
-		Material score1 = GameObject.Find("ScoreText").guiText.material;
 		GameObject.Find("TotalScore").guiText.material.color = Color.yellow;
 		GameObject.Find("LevelNumber").guiText.material.color = Color.yellow;
-		score1.color = Color.yellow;
+		GameObject.Find("ScoreText").guiText.material.color = Color.yellow;
 
 		// Statics outlive scene reloads, so the score must be cleared here.
 		tempScore = 0;//make the score zero everytime the game starts
@@ -78,11 +77,10 @@ public class GameController : MonoBehaviour
 			// Each pickup adds 80. Pickups need unique names and a matching "<name>glow" object.
 			tempScore += 80;
 			GameObject.Find("ScoreText").guiText.text = tempScore.ToString();
-			Collider tempScoreCol =	GameObject.Find(other1.gameObject.name).collider;
 			// The renderer and collider are disabled rather than the object deactivated, because
 			// Find skips inactive objects.
 			GameObject.Find(other1.gameObject.name).renderer.enabled = false;
-			tempScoreCol.enabled = false;
+			GameObject.Find(other1.gameObject.name).collider.enabled = false;
 			GameObject.Find(other1.gameObject.name+"glow").particleSystem.Play();
 			audio.PlayOneShot(ScoreClip);
 		}
@@ -101,9 +99,8 @@ public class GameController : MonoBehaviour
 			GameObject.Find("Player").rigidbody.drag = 8f;
 			GameObject.Find("Player").rigidbody.angularDrag = 0f;
 			GameObject.Find("glow_paper").particleSystem.Play();
-			Collider tempCol =	GameObject.Find(other1.gameObject.name).collider;		
 			GameObject.Find("Paper_mat").renderer.enabled = false;
-			tempCol.enabled = false;
+			GameObject.Find(other1.gameObject.name).collider.enabled = false;
 			
 		}
 		
@@ -118,9 +115,8 @@ public class GameController : MonoBehaviour
 			GameObject.Find("Player").rigidbody.drag = 1.1f;
 			GameObject.Find("Player").rigidbody.angularDrag = 0.38f;
 			GameObject.Find("glow_default").particleSystem.Play();
-			Collider tempCol =	GameObject.Find(other1.gameObject.name).collider;		
 			GameObject.Find("Default_mat").renderer.enabled = false;
-			tempCol.enabled = false;
+			GameObject.Find(other1.gameObject.name).collider.enabled = false;
 		}
 		
 		if(other1.gameObject.name == GameObject.Find("jmp").gameObject.name)
